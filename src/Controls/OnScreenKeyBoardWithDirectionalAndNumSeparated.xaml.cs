@@ -94,9 +94,9 @@ namespace WpfKb.Controls
             _allOnScreenKeys = new List<OnScreenKey>();
             _sections = new ObservableCollection<OnScreenKeyboardSection>();
 
-            OnScreenKeyboardSection mainSection1 = new OnScreenKeyboardSection();
+            OnScreenKeyboardSection mainSection = new OnScreenKeyboardSection();
 
-            ObservableCollection<OnScreenKey> keys0 = new ObservableCollection<OnScreenKey>
+            ObservableCollection<OnScreenKey> mainKeys = new ObservableCollection<OnScreenKey>
             {
                 new OnScreenKey
                 {
@@ -260,11 +260,11 @@ namespace WpfKb.Controls
                 }
             };
 
-            mainSection1.Keys = keys0;
+            mainSection.Keys = mainKeys;
             // The column index must match the order in which ColumnDefinitions are added: 0 for
             // letters, 1 for directional keys.
-            mainSection1.SetValue(Grid.ColumnProperty, 0);
-            _sections.Add(mainSection1);
+            mainSection.SetValue(Grid.ColumnProperty, 0);
+            _sections.Add(mainSection);
 
             // The 3* width against the directional column's default 1* gives the letter block 3/4
             // of the width, e.g. 600 of 800 pixels.
@@ -272,18 +272,18 @@ namespace WpfKb.Controls
             {
                 Width = new GridLength(3, GridUnitType.Star)
             });
-            Children.Add(mainSection1);
+            Children.Add(mainSection);
 
             // Logical and on-screen key lists are filled side by side. The modifier handlers
             // search the logical list, and animation changes use the on-screen list.
-            _allLogicalKeys.AddRange(keys0.Select(x => x.Key));
-            _allOnScreenKeys.AddRange(mainSection1.Keys);
+            _allLogicalKeys.AddRange(mainKeys.Select(x => x.Key));
+            _allOnScreenKeys.AddRange(mainSection.Keys);
 
             // The colour is applied to the "prosseguir" key in this section only.
             SolidColorBrush goToColor = new SolidColorBrush(Color.FromRgb(240, 56, 56));
 
             OnScreenKeyboardSection directionsSection = new OnScreenKeyboardSection();
-            ObservableCollection<OnScreenKey> keys1 = new ObservableCollection<OnScreenKey>
+            ObservableCollection<OnScreenKey> directionKeys = new ObservableCollection<OnScreenKey>
             {
                 new OnScreenKey
                 {
@@ -331,7 +331,7 @@ namespace WpfKb.Controls
 
             };
 
-            directionsSection.Keys = keys1;
+            directionsSection.Keys = directionKeys;
             // This is column 1, the second ColumnDefinition added below.
             directionsSection.SetValue(Grid.ColumnProperty, 1);
 
@@ -339,7 +339,7 @@ namespace WpfKb.Controls
             ColumnDefinitions.Add(new ColumnDefinition());
             Children.Add(directionsSection);
 
-            _allLogicalKeys.AddRange(keys1.Select(x => x.Key));
+            _allLogicalKeys.AddRange(directionKeys.Select(x => x.Key));
             _allOnScreenKeys.AddRange(directionsSection.Keys);
 
             // This must run after both sections are added, or modifier keys in the second section
