@@ -62,7 +62,7 @@ namespace WpfKb.Controls
         /// <param name="e">The <see cref="DependencyPropertyChangedEventArgs"/> instance containing the event data.</param>
         private static void OnAreAnimationsEnabledPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            ((OnScreenKeyBoardWithDirectionalAndNumSeparated)d)._allOnScreenKeys.ToList()
+            ((OnScreenKeyBoardWithDirectionalAndNumSeparated)d)._allOnScreenKeys
                 .ForEach(x => x.AreAnimationsEnabled = (Boolean)e.NewValue);
         }
         #endregion
@@ -405,7 +405,7 @@ namespace WpfKb.Controls
         /// </summary>
         private void SynchroniseModifierKeyState()
         {
-            _modifierKeys.ToList().ForEach(x => x.SynchroniseKeyState());
+            _modifierKeys.ForEach(x => x.SynchroniseKeyState());
         }
 
         /// <summary>
